@@ -1,35 +1,6 @@
 using UnityEngine;
 	
 /// <summary>
-/// Each move has an UP state for reaching and a DOWN state for returning; Start and IDLE sit
-/// outside that cycle.
-/// </summary>
-public enum pstate{
-	Start=0,
-	IDLE=1,
-	rh_UP=2,
-	rh_DOWN=3,
-	lh_UP=4,
-	lh_DOWN=5,
-	rs_UP=6,
-	rs_DOWN=7,
-	ls_UP=8,
-	ls_DOWN=9,
-	rlg_UP=10,
-	rlg_DOWN=11,
-	llg_UP=12,
-	llg_DOWN=13,
-	rft_UP=14,
-	rft_DOWN=15,
-	srft_UP=16,
-	srft_DOWN=17,
-	lft_UP=18,
-	lft_DOWN=19,
-	hd_UP=20,
-	hd_DOWN=21
-};
-	
-/// <summary>
 /// Runs the player's reaction state machine once per frame, turning the "juggleranimation" object
 /// toward the ball while reaching and back toward the front marker on the way down. A female rig is
 /// driven through forFemaleCharacter instead.
