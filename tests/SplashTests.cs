@@ -9,11 +9,7 @@ public class SplashTests
     [Fact]
     public void SplashLoadsMainMenu()
     {
-        Engine.scenes.Clear();
-        Engine.scenes.Add(("splash", () => new GameObject("splash").AddComponent<splash>()));
-        Engine.scenes.Add(("mainmenu", () => { }));
-        Engine.Load(0);
-        Engine.Frame();
+        Host.Start();
         Assert.Equal("mainmenu", Application.loadedLevelName);
     }
 }
