@@ -76,6 +76,7 @@ public static class Host
             b.btnType = type;
             b.btns_texture = new[] { Tex(type), Tex(type + "_pressed") };
             b.btns_gui = b.guiTexture;
+            b.btns_gui.texture = b.btns_texture[0];
             b.ButtonClickSound = click;
             b.mainmenu_window = mainmenu;
             b.playmenu_window = playmenu;
@@ -89,6 +90,7 @@ public static class Host
             b.btnType = type;
             b.btns_texture = new[] { Tex(type), Tex(type + "_pressed") };
             b.btns_gui = b.guiTexture;
+            b.btns_gui.texture = b.btns_texture[0];
             b.ButtonClickSound = click;
             b.freestyle_window = freestyle;
             b.mainmenu_window = mainmenu;
@@ -108,6 +110,7 @@ public static class Host
             b.btnType = places[i];
             b.btns_texture = new[] { Tex(places[i]), Tex(places[i] + "_pressed") };
             b.btns_gui = b.guiTexture;
+            b.btns_gui.texture = b.btns_texture[0];
             b.barTitle_texture = Tex("title_" + places[i]);
             b.barTitle_gui = title;
             b.ButtonClickSound = click;
@@ -190,6 +193,9 @@ public static class Host
         moves.gb_texture = new[] { Tex("cloth_0"), Tex("cloth_1"), Tex("cloth_2") };
         moves.gb_object = new Material { name = "player_cloth" };
         moves.football = ball.transform;
+        headlook look = juggler.AddComponent<headlook>();
+        look.head = Make("Head_M", juggler, 0, 1.8f, 5).transform;
+        look.football = ball.transform;
 
         // The clicked body part: a head collider that the camera's ray meets at screen point (0, 0).
         GameObject head = Make("head", null);

@@ -141,6 +141,12 @@ public class btns_playMenu : MonoBehaviour
         }
     }
 
+    // Sent by the callout popup when it closes.
+    public virtual void reset()
+    {
+        btns_gui.guiTexture.texture = btns_texture[0];
+    }
+
     public virtual bool IsMobile()
     {
         return Application.platform == RuntimePlatform.Android;

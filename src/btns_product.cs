@@ -76,9 +76,9 @@ public class btns_product : MonoBehaviour
         }
         else
         {
-            // Buying needs strictly more points than the price. With 1500 points, a price of 1000
-            // leaves 500, while a price of 1500 shows the not-enough window.
-            if (product_price < total_points)
+            // Buying needs at least the price. With 1500 points, a price of 1000 leaves 500, and a
+            // price of 1500 leaves 0.
+            if (product_price <= total_points)
             {
                 Debug.Log("lock project");
                 busSelect_gui.guiTexture.texture = equiped_texture;

@@ -45,4 +45,17 @@ public class c : MonoBehaviour
     public virtual void Update()
     {
     }
+
+    public virtual void soundoff()
+    {
+        for (int i = 0; i < music.Length; i++)
+        {
+            music[i].active = false;
+        }
+    }
+
+    public virtual void soundon()
+    {
+        Start();
+    }
 }

@@ -42,5 +42,7 @@ public class gameover : MonoBehaviour
 
     public virtual void set_total_score()
     {
+        total_score = move_ball1.your_score;
+        total_points = PlayerPrefs.GetInt("total_points");
     }
 }

@@ -144,6 +144,14 @@ public class move_ball1 : MonoBehaviour {
 	}
 	
 	/// <summary>
+	/// Adds this round's score to the saved balance that the environment shop spends.
+	/// </summary>
+	public void set_shop_price()
+	{
+		PlayerPrefs.SetInt("total_points",PlayerPrefs.GetInt("total_points")+your_score);
+	}
+	
+	/// <summary>
 	/// Only FreeStyle shows the score, though the count still rises in TimeBased.
 	/// </summary>
 	public void Show_Scores()
@@ -346,7 +354,7 @@ public class move_ball1 : MonoBehaviour {
 		{
 			position(6);
 			setrandom_number(7);
-			football.rigidbody.AddForce((FootballStand_position[7].transform.position-vec_position)*force);
+			football.rigidbody.AddForce((FootballStand_position[randromnumbers].transform.position-vec_position)*force);
 			football.rigidbody.velocity=Vector3.up*speed;	
 		}
 		
@@ -354,7 +362,7 @@ public class move_ball1 : MonoBehaviour {
 		{
 			position(7);
 			setrandom_number(8);
-			football.rigidbody.AddForce((FootballStand_position[6].transform.position-vec_position)*force);
+			football.rigidbody.AddForce((FootballStand_position[randromnumbers].transform.position-vec_position)*force);
 			football.rigidbody.velocity=Vector3.up*speed;	
 		}
 
