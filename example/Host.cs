@@ -70,6 +70,8 @@ public static class Host
         sound.btns_gui = sound.guiTexture;
         sound.ButtonClickSound = click;
 
+        // The popup comes first, so that on Escape it resets btn_callout before the menu closes.
+        Make("callout_popup", playmenu).AddComponent<deactivate>();
         foreach (string type in new[] { "freestyle", "callout", "timebase", "menu" })
         {
             btns_playMenu b = Button<btns_playMenu>("btn_" + type, playmenu);
@@ -82,7 +84,6 @@ public static class Host
             b.playmenu_window = playmenu;
             b.free_style_playgame = freestyle;
         }
-        Make("callout_popup", playmenu).AddComponent<deactivate>();
 
         foreach (string type in new[] { "pointsbase", "jugglerbase", "help" })
         {
