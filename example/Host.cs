@@ -60,6 +60,7 @@ public static class Host
         GameObject mainmenu = Make("mainmenu_window", null);
         GameObject playmenu = Make("playmenu_window", null);
         GameObject freestyle = Make("freestyle_window", null);
+        GameObject help = Make("help_window", null);
         GameObject shop = Make("shop_window", null);
         GameObject environment = Make("environment_window", null);
         GameObject gameoverWindow = Make("gameover_window", null);
@@ -95,6 +96,7 @@ public static class Host
             b.ButtonClickSound = click;
             b.freestyle_window = freestyle;
             b.mainmenu_window = mainmenu;
+            b.help_window = help;
         }
 
         // The environment buttons come before the buy button, so their first-run seed is saved
@@ -205,7 +207,7 @@ public static class Host
         head.AddComponent<GUIText>();
         head.AddComponent<movebodypartsonclicks>().text_d = head.GetComponent<GUIText>();
 
-        foreach (GameObject closed in music.music.Concat(new[] { playmenu, freestyle, shop, environment, gameoverWindow, player }))
+        foreach (GameObject closed in music.music.Concat(new[] { playmenu, freestyle, help, shop, environment, gameoverWindow, player }))
         {
             closed.SetActiveRecursively(false);
         }

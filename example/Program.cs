@@ -1,5 +1,5 @@
-// The start: builds scene 0, which loads "mainmenu", then runs one command a line until quit,
-// Application.Quit or the end of input.
+// The start: builds scene 0, which loads "mainmenu", then runs one command a line until quit
+// or the end of input.
 using System;
 using UnityEngine;
 

@@ -373,9 +373,7 @@ public class animationp : MonoBehaviour {
 			relativewaypoint = GameObject.Find ("a2_right").transform.InverseTransformPoint (football.position);
 			angle = relativewaypoint.x / relativewaypoint.magnitude;
 			if(GameObject.Find ("juggleranimation").transform.eulerAngles.y > 120 && GameObject.Find ("juggleranimation").transform.eulerAngles.y < 240){
-				if(animation.IsPlaying ("rft_up")){
-					// The turn here uses gain 5 and is gated on rft_up, not srft_up, so it only
-					// runs while rft_up is playing.
+				if(animation.IsPlaying ("srft_up")){
 					GameObject.Find ("juggleranimation").transform.Rotate(0, angle*5, 0);
 				}
 			}
@@ -482,7 +480,7 @@ public class animationp : MonoBehaviour {
 			relativewaypoint = GameObject.Find ("a1_right").transform.InverseTransformPoint (football.position);
 			angle = relativewaypoint.x / relativewaypoint.magnitude;
 			if(GameObject.Find ("juggleranimation").transform.eulerAngles.y > 140 && GameObject.Find ("juggleranimation").transform.eulerAngles.y < 220){
-				if (womenAnimation.IsPlaying("rh_up_2")){
+				if (womenAnimation.IsPlaying("R_Handup")){
 					GameObject.Find ("juggleranimation").transform.Rotate(0, angle*10, 0);
 				}
 			}
@@ -686,7 +684,7 @@ public class animationp : MonoBehaviour {
 			relativewaypoint = GameObject.Find ("a1_centre").transform.InverseTransformPoint (GameObject.Find("a1_front_centre").transform.position);
 			angle = relativewaypoint.x / relativewaypoint.magnitude;
 			GameObject.Find ("juggleranimation").transform.Rotate (0, angle*5, 0);
-			if (animation.IsPlaying ("L_Th_Down") == false) {
+			if (womenAnimation.IsPlaying ("L_Th_Down") == false) {
 				state = pstate.IDLE;
 			}
 			break;
@@ -717,7 +715,7 @@ public class animationp : MonoBehaviour {
 			relativewaypoint = GameObject.Find ("a1_centre").transform.InverseTransformPoint (GameObject.Find("a1_front_centre").transform.position);
 			angle = relativewaypoint.x / relativewaypoint.magnitude;
 			GameObject.Find ("juggleranimation").transform.Rotate (0, angle*5, 0);
-			if (animation.IsPlaying ("Rft_down") == false) {
+			if (womenAnimation.IsPlaying ("Rft_down") == false) {
 				state = pstate.IDLE;
 			}
 			break;
@@ -727,7 +725,7 @@ public class animationp : MonoBehaviour {
 			relativewaypoint = GameObject.Find ("a2_right").transform.InverseTransformPoint (football.position);
 			angle = relativewaypoint.x / relativewaypoint.magnitude;
 			if(GameObject.Find ("juggleranimation").transform.eulerAngles.y > 120 && GameObject.Find ("juggleranimation").transform.eulerAngles.y < 240){
-				if(animation.IsPlaying ("rft_up")){
+				if(animation.IsPlaying ("srft_up")){
 					GameObject.Find ("juggleranimation").transform.Rotate(0, angle*5, 0);
 				}
 			}

@@ -19,6 +19,8 @@ public class btns_freestyleoption : MonoBehaviour
 
     public GameObject mainmenu_window;
 
+    public GameObject help_window;
+
     public virtual void OnMouseEnter()
     {
         if (PlayerPrefs.GetInt("sound") == 1)
@@ -75,7 +77,7 @@ public class btns_freestyleoption : MonoBehaviour
             {
                 if (btnType == "help")
                 {
-                    Application.Quit();
+                    help_window.SetActiveRecursively(true);
                     Debug.Log("help");
                 }
             }
@@ -120,9 +122,10 @@ public class btns_freestyleoption : MonoBehaviour
                 }
             }
         }
-        // Escape returns to the main menu.
+        // Escape closes help and returns to the main menu.
         if (Input.GetKeyDown(KeyCode.Escape))
         {
+            help_window.SetActiveRecursively(false);
             freestyle_window.SetActiveRecursively(false);
             mainmenu_window.SetActiveRecursively(true);
         }

@@ -57,11 +57,6 @@ namespace UnityEngine
         {
             LoadLevel(Engine.scenes.FindIndex(scene => scene.name == name));
         }
-
-        public static void Quit()
-        {
-            Engine.quit = true;
-        }
     }
 
     public enum KeyCode

@@ -70,14 +70,14 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void FreeStyleHelpQuitsEscapeGoesBackJugglerStarts()
+    public void FreeStyleHelpShowsHelpEscapeGoesBackJugglerStarts()
     {
-        Run("active freestyle_window on", "click btn_help");
-        Assert.True(Engine.quit);
-        Host.Start();
-        Run("active mainmenu_window off", "active freestyle_window on", "escape");
+        Run("active mainmenu_window off", "active freestyle_window on", "click btn_help");
+        Assert.True(Obj("help_window").active);
+        Run("escape");
         Assert.True(Obj("mainmenu_window").active);
         Assert.False(Obj("freestyle_window").active);
+        Assert.False(Obj("help_window").active);
         Run("active freestyle_window on", "click btn_jugglerbase");
         Assert.Equal("free_style Juggler", move_ball.gameType);
         Assert.Equal("splash", Application.loadedLevelName);
