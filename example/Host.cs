@@ -16,7 +16,6 @@ public static class Host
         Engine.scenes.Clear();
         Engine.scenes.Add(("splash", () => new GameObject("splash").AddComponent<splash>()));
         Engine.scenes.Add(("mainmenu", MainMenu));
-        Engine.quit = false;
         Engine.Load(0);
         Engine.Frame();
     }
@@ -213,7 +212,7 @@ public static class Host
         }
     }
 
-    // Runs one command: one frame with its input (show and quit run none).
+    // Runs one command: one frame with its input (show runs none).
     public static void Run(string line)
     {
         string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -292,9 +291,6 @@ public static class Host
                 {
                     Console.WriteLine("pref " + pref.Key + "=" + pref.Value);
                 }
-                break;
-            case "quit":
-                Engine.quit = true;
                 break;
             default:
                 Console.WriteLine("unknown command " + w[0]);

@@ -12,7 +12,6 @@ namespace UnityEngine
     {
         public static readonly List<GameObject> objects = new List<GameObject>();
         public static readonly List<(string name, Action build)> scenes = new List<(string name, Action build)>();
-        public static bool quit;
         internal static int pending = -1;
 
         public static void Frame(Action events = null)

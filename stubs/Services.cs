@@ -1,5 +1,5 @@
 // Stand-in for Unity's services: Time (a fixed step a frame), Debug (the console), PlayerPrefs
-// (kept in memory), Application (scenes and quitting through Engine) and Input (what the host sets
+// (kept in memory), Application (scenes through Engine) and Input (what the host sets
 // for one frame).
 using System;
 using System.Collections.Generic;
