@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -54,18 +53,18 @@ public class btns_environment : MonoBehaviour
         not_enough_money_window.active = false;
         btns_product.product_price = productPrice;
         btns_product.current_product = current_index;
-        btns_product.is_unlock_prodect = PlayerPrefs.GetInt(RuntimeServices.op_Addition("is environment unlock", current_index));
+        btns_product.is_unlock_prodect = PlayerPrefs.GetInt("is environment unlock" + current_index);
         // First-run seed. It runs once, because "is_firs" is set to 1 at once. Environment 0
         // starts unlocked and equipped, 1 to 3 start locked, and the balance starts at 1500
         // points.
         if (PlayerPrefs.GetInt("is_firs") == 0)
         {
             PlayerPrefs.SetInt("is_firs", 1);
-            PlayerPrefs.SetInt(RuntimeServices.op_Addition("environment unlock", 0), 1);
-            PlayerPrefs.SetInt(RuntimeServices.op_Addition("is environment unlock", 0), 1);
-            PlayerPrefs.SetInt(RuntimeServices.op_Addition("is environment unlock", 1), 0);
-            PlayerPrefs.SetInt(RuntimeServices.op_Addition("is environment unlock", 2), 0);
-            PlayerPrefs.SetInt(RuntimeServices.op_Addition("is environment unlock", 3), 0);
+            PlayerPrefs.SetInt("environment unlock" + 0, 1);
+            PlayerPrefs.SetInt("is environment unlock" + 0, 1);
+            PlayerPrefs.SetInt("is environment unlock" + 1, 0);
+            PlayerPrefs.SetInt("is environment unlock" + 2, 0);
+            PlayerPrefs.SetInt("is environment unlock" + 3, 0);
             PlayerPrefs.SetInt("current environment selected", 0);
             PlayerPrefs.SetInt("total_points", 1500);
         }
@@ -74,7 +73,7 @@ public class btns_environment : MonoBehaviour
         current_index = 0;
         // Label rule: unlocked and equipped shows equiped_texture, unlocked but not equipped shows
         // selector_texture, and locked shows price_texture.
-        if (PlayerPrefs.GetInt(RuntimeServices.op_Addition("is environment unlock", current_index)) == 1)
+        if (PlayerPrefs.GetInt("is environment unlock" + current_index) == 1)
         {
             if (PlayerPrefs.GetInt("current environment selected") == current_index)
             {
@@ -91,7 +90,7 @@ public class btns_environment : MonoBehaviour
         }
         total_points = PlayerPrefs.GetInt("total_points");
         // Shows the balance after a colon prefix, for example ": 1500".
-        totalPoints_text.text = RuntimeServices.op_Addition(": ", total_points);
+        totalPoints_text.text = ": " + total_points;
     }
 
     public virtual void OnMouseEnter()
@@ -215,9 +214,9 @@ public class btns_environment : MonoBehaviour
     {
         btns_product.product_price = productPrice;
         btns_product.current_product = current_index;
-        btns_product.is_unlock_prodect = PlayerPrefs.GetInt(RuntimeServices.op_Addition("is environment unlock", current_index));
-        Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("productPrice= ", productPrice), " current_index= "), current_index), "lock or not= "), btns_product.is_unlock_prodect));
-        if (PlayerPrefs.GetInt(RuntimeServices.op_Addition("is environment unlock", current_index)) == 1)
+        btns_product.is_unlock_prodect = PlayerPrefs.GetInt("is environment unlock" + current_index);
+        Debug.Log("productPrice= " + productPrice + " current_index= " + current_index + "lock or not= " + btns_product.is_unlock_prodect);
+        if (PlayerPrefs.GetInt("is environment unlock" + current_index) == 1)
         {
             if (PlayerPrefs.GetInt("current environment selected") == current_index)
             {

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -32,8 +31,7 @@ public class btns_product : MonoBehaviour
     public static int is_unlock_prodect;
 
     /// <summary>
-    /// Holds the boxed int index from btns_environment. It is compared and unboxed through
-    /// RuntimeServices.
+    /// Holds the boxed int index from btns_environment.
     /// </summary>
     [NonSerialized]
     public static object current_product;
@@ -68,10 +66,10 @@ public class btns_product : MonoBehaviour
         if (is_unlock_prodect == 1)
         {
             Debug.Log("unlock project");
-            if (!RuntimeServices.EqualityOperator(PlayerPrefs.GetInt("current environment selected"), current_product))
+            if (PlayerPrefs.GetInt("current environment selected") != (int)current_product)
             {
                 busSelect_gui.guiTexture.texture = equiped_texture;
-                PlayerPrefs.SetInt("current environment selected", RuntimeServices.UnboxInt32(current_product));
+                PlayerPrefs.SetInt("current environment selected", (int)current_product);
             }
         }
         else
@@ -82,15 +80,15 @@ public class btns_product : MonoBehaviour
             {
                 Debug.Log("lock project");
                 busSelect_gui.guiTexture.texture = equiped_texture;
-                PlayerPrefs.SetInt(RuntimeServices.op_Addition("is environment unlock", current_product), 1);
+                PlayerPrefs.SetInt("is environment unlock" + current_product, 1);
                 // Rereads the saved balance, so the deduction does not use the value cached in
                 // Start.
                 total_points = PlayerPrefs.GetInt("total_points");
                 total_points -= product_price;
                 PlayerPrefs.SetInt("total_points", total_points);
-                totalPoints_text.text = RuntimeServices.op_Addition(": ", total_points);
+                totalPoints_text.text = ": " + total_points;
                 // A purchase also equips the product.
-                PlayerPrefs.SetInt("current environment selected", RuntimeServices.UnboxInt32(current_product));
+                PlayerPrefs.SetInt("current environment selected", (int)current_product);
             }
             else
             {
