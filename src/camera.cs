@@ -15,13 +15,10 @@ public class camera : MonoBehaviour
     public virtual void Update()
     {
         timer += Time.deltaTime;
-        float sped;
-        Vector3 v;
         // Sets absolute yaw to speed times elapsed seconds. With speed -2, yaw is -6 degrees after
         // 3 seconds.
-        sped = speed * timer;
-        v = transform.eulerAngles;
-        v.y = sped;
+        Vector3 v = transform.eulerAngles;
+        v.y = speed * timer;
         transform.eulerAngles = v;
     }
 }
