@@ -23,10 +23,10 @@ public class gameover : MonoBehaviour
         is_gameover = false;
     }
 
-    public virtual void OnTriggerEnter(Collider collision)
+    public virtual void OnTriggerEnter(Collider other)
     {
         // The is_gameover guard makes repeated ball contacts end the game only once.
-        if (collision.gameObject.tag == "football" && !is_gameover)
+        if (other.gameObject.tag == "football" && !is_gameover)
         {
             // Needs an active object named "football" to receive set_shop_price.
             GameObject.Find("football").SendMessage("set_shop_price");
